@@ -60,6 +60,7 @@ public class GameLevelTests {
 	public void OrbIgnoresOtherCollidersAndASecondTouch () {
 		GameObject orb = Program.Find("Orb1");
 		orb.SendMessage("OnTriggerEnter", Program.Find("Box").GetComponent<Collider>());
+		Assert.Equal(5, Height());
 		orb.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
 		orb.SendMessage("OnTriggerEnter", player.GetComponent<Collider>());
 		Program.Step();
