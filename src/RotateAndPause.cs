@@ -33,7 +33,8 @@ public class RotateAndPause : MonoBehaviour {
 			rotateTo = false;
 			rotateBack = true;					// use a bool to turn the obj 180 degrees to start rotating back.
 			Quaternion newRotation = transform.rotation;
-			newRotation.x = 180;
+			newRotation.x = 1;
+			newRotation.w = 0;
 			transform.rotation = newRotation;
 		} 
 
@@ -48,7 +49,8 @@ public class RotateAndPause : MonoBehaviour {
 			rotateTo = true;
 			rotateBack = false;
 			Quaternion newRotation = transform.rotation;
-			newRotation.x = 180;
+			newRotation.x = 1;
+			newRotation.w = 0;
 			transform.rotation = newRotation;
 		}
 		if (pausing == true) 

@@ -29,7 +29,7 @@ public class GameLevelTests {
 		Program.Run("wait 1");
 		Assert.True(disc.rotation.x < 0.99f);
 		Program.Run("wait 8.5");
-		Assert.True(disc.rotation.x > 0.99f && disc.rotation.w < 0);
+		Assert.True(disc.rotation.x > 0.99f && disc.rotation.w == 0);
 	}
 
 	[Fact]
