@@ -29,9 +29,7 @@ public class PlayerReset : MonoBehaviour {
 
 		if (transform.position.y < lowestPosition || reset) {
 
-			Vector3 temp = transform.position;
-			temp = respawnPosition;
-			transform.position = temp;
+			transform.position = respawnPosition;
 
 			reset = false;
 			// Zero trail time hides the streak across the teleport; it returns to 30 next frame.
