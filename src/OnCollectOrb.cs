@@ -29,9 +29,7 @@ public class OnCollectOrb : MonoBehaviour {
 			// Respawn 8 above the orb: an orb at y=3 gives y=11.
 			player.GetComponent<PlayerReset>().respawnPosition = new Vector3(transform.position.x,transform.position.y + 8 ,transform.position.z);
 
-			Vector3 spotlightPos = spotlight.transform.position;
-			spotlightPos = new Vector3(transform.position.x,transform.position.y + 6.8f ,transform.position.z);
-			spotlight.transform.position = spotlightPos;
+			spotlight.transform.position = new Vector3(transform.position.x,transform.position.y + 6.8f ,transform.position.z);
 
 			// Played by the player, since this object is destroyed next.
 			player.GetComponent<PlaySound>().playSound = true;
